@@ -35,7 +35,8 @@ namespace UnityEngine
 				Frame();
 		}
 
-		public static void Frame()
+		// What the player does in a frame (input) reaches the scripts after the Starts, before the Updates.
+		public static void Frame(Action input = null)
 		{
 			frame++;
 			Time.deltaTime = 0.02f * Time.timeScale;
@@ -46,6 +47,8 @@ namespace UnityEngine
 					b.started = true;
 					Send(b, "Start");
 				}
+			if (input != null)
+				input();
 			Physics();
 			Each("Update");
 			foreach (Routine r in routines.ToArray())
@@ -63,9 +66,9 @@ namespace UnityEngine
 					Send(b, message);
 		}
 
-		static List<MonoBehaviour> Behaviours()
+		public static List<MonoBehaviour> Behaviours()
 		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
 		}
 
 		static void Load()
@@ -100,7 +103,7 @@ namespace UnityEngine
 				if (o.live || !o.activeInHierarchy)
 					continue;
 				o.live = true;
-				foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().ToArray())
+				foreach (MonoBehaviour b in o.GetComponents<MonoBehaviour>())
 				{
 					if (!b.awoken)
 					{
@@ -175,7 +178,7 @@ namespace UnityEngine
 					if (other == trigger || !Overlap(trigger, other))
 						touching.Remove(pair);
 					else if (touching.Add(pair))
-						foreach (MonoBehaviour b in trigger.gameObject.components.OfType<MonoBehaviour>().ToArray())
+						foreach (MonoBehaviour b in trigger.gameObject.GetComponents<MonoBehaviour>())
 							Send(b, "OnTriggerEnter", other);
 				}
 		}

@@ -3,7 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -39,8 +39,10 @@ namespace UnityEngine
 			Transform t = c as Transform;
 			if (t != null && transform != null)
 			{
+				Transform parent = transform.parent;
+				transform.parent = null;
+				t.parent = parent;
 				t.localPosition = transform.localPosition;
-				t.parent = transform.parent;
 				components.Remove(transform);
 			}
 			if (t != null)
@@ -66,6 +68,11 @@ namespace UnityEngine
 			if (!activeInHierarchy)
 				foreach (GameObject o in Engine.Tree(this))
 					o.live = false;
+		}
+
+		public T[] GetComponents<T>() where T : Component
+		{
+			return components.OfType<T>().ToArray();
 		}
 
 		public static GameObject Find(string name)
