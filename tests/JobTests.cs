@@ -136,10 +136,8 @@ public class JobTests
 	[Fact]
 	public void LevelTwoGoesStraightToItsRaceWithNoBetAndBackGoesToTheBet()
 	{
-		PlayerPrefs.SetInt("unlockedLevels", 2);
 		PlayerPrefs.SetInt("BetType", 3);
 		Load("UILevelSelection");
-		Assert.False(Obj("2").transform.FindChild("Lock").gameObject.activeSelf);
 		Press("OnLevelClick", 2);
 		Press("OnNextClick");
 		Assert.Equal(0, PlayerPrefs.GetInt("BetType"));
@@ -304,6 +302,8 @@ public class JobTests
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal("UIDogSelection", Application.loadedLevelName);
 		Assert.Equal(3, PlayerPrefs.GetInt("unlockedLevels"));
+		Load("UILevelSelection");
+		Assert.False(Obj("2").transform.FindChild("Lock").gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -146,8 +146,6 @@ namespace UnityEngine
 
 		static void Step(Routine r)
 		{
-			if (!routines.Contains(r))
-				return;
 			bool more = false;
 			try
 			{
