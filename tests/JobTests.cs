@@ -221,17 +221,18 @@ public class JobTests
 		Assert.Equal("4 6 2 7 3 5 1 8", ranking);
 	}
 
-	// Racers "1" to "8" cross the line in that order; the player's racer comes in at place.
+	// Racers "1" to "8" cross the line in that order, the rest late seconds after the first; the player's racer comes in at place.
 	[Theory]
-	[InlineData(0, 1, true, 100, "+10§")]
-	[InlineData(0, 2, false, 90, "")]
-	[InlineData(1, 1, true, 130, "+40§")]
-	[InlineData(1, 2, false, 90, "-10§")]
-	[InlineData(2, 2, true, 130, "+40§")]
-	[InlineData(2, 3, false, 90, "-10§")]
-	[InlineData(3, 3, true, 130, "+40§")]
-	[InlineData(3, 4, false, 90, "-10§")]
-	public void PayoutFollowsTheBetType(int betType, int place, bool won, int balance, string amount)
+	[InlineData(0, 1, true, 100, "+10§", 0f)]
+	[InlineData(0, 2, false, 90, "", 0f)]
+	[InlineData(1, 1, true, 130, "+40§", 0f)]
+	[InlineData(1, 2, false, 90, "-10§", 0f)]
+	[InlineData(2, 2, true, 130, "+40§", 0f)]
+	[InlineData(2, 2, true, 130, "+40§", 3f)]
+	[InlineData(2, 3, false, 90, "-10§", 0f)]
+	[InlineData(3, 3, true, 130, "+40§", 0f)]
+	[InlineData(3, 4, false, 90, "-10§", 0f)]
+	public void PayoutFollowsTheBetType(int betType, int place, bool won, int balance, string amount, float late)
 	{
 		PlayerPrefs.SetInt("BetType", betType);
 		PlayerPrefs.SetInt("BetAmount", 10);
@@ -243,6 +244,8 @@ public class JobTests
 		{
 			Obj((i + 1).ToString()).transform.position = new Vector3(i, 0, 100);
 			Engine.Frame();
+			if (i == 0)
+				Engine.Run(late);
 		}
 		Engine.Run(3.2f);
 		Assert.Equal(won, Obj("Level completed").activeSelf);

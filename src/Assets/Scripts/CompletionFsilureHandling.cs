@@ -56,6 +56,9 @@ public class CompletionFsilureHandling : MonoBehaviour {
 		
 
 		yield return new WaitForSeconds (2f);
+		// a place bet reads the first two dogs to cross, a show bet the first three
+		while(i<betType)
+			yield return null;
 
 
 		if(betType==0)
