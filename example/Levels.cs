@@ -154,7 +154,7 @@ public static class Levels
 			BoxCollider line = point.AddComponent<BoxCollider>();
 			line.isTrigger = true;
 			line.size = new Vector3(20, 10, 1);
-			CompletionFsilureHandling handling = point.AddComponent<CompletionFsilureHandling>();
+			CompletionFailureHandling handling = point.AddComponent<CompletionFailureHandling>();
 			handling.mainCamera = mainCamera;
 			handling.camera = finishCamera.gameObject;
 			handling.Dogs = new GameObject[8];

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-public class CompletionFsilureHandling : MonoBehaviour {
+public class CompletionFailureHandling : MonoBehaviour {
 
 	public GameObject mainCamera,camera;
 	public GameObject[] Dogs;
