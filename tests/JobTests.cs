@@ -325,10 +325,10 @@ public class JobTests
 		Press("OnAccelerometerControlClick");
 		Assert.True(Obj("Buttons").GetComponent<Button>().interactable);
 		Assert.False(Obj("Accelerometer").GetComponent<Button>().interactable);
-		Assert.True(GamePlayValues.isAccelerometerConrtol);
+		Assert.True(GamePlayValues.isAccelerometerControl);
 		Press("OnSteeringControlClick");
 		Assert.False(Obj("Steering").GetComponent<Button>().interactable);
-		Assert.True(GamePlayValues.isSteeringConrtol);
+		Assert.True(GamePlayValues.isSteeringControl);
 		Press("OnMusicOnClick");
 		Assert.Same(Get<UINController>().musicImages[1], Obj("On").GetComponent<Image>().overrideSprite);
 		Press("OnMoreGamesClick");

@@ -116,9 +116,9 @@ public class UINController : MonoBehaviour {
     }
 
     public void OnButtonControlClick() {
-        GamePlayValues.isButtonsConrtol = true;
-        GamePlayValues.isSteeringConrtol = false;
-        GamePlayValues.isAccelerometerConrtol = false;
+        GamePlayValues.isButtonsControl = true;
+        GamePlayValues.isSteeringControl = false;
+        GamePlayValues.isAccelerometerControl = false;
 
         GameObject.Find("Buttons").GetComponent<Button>().interactable = false;
         GameObject.Find("Steering").GetComponent<Button>().interactable = true;
@@ -127,9 +127,9 @@ public class UINController : MonoBehaviour {
     }
 
     public void OnSteeringControlClick() {
-        GamePlayValues.isButtonsConrtol = false;
-        GamePlayValues.isSteeringConrtol = true;
-        GamePlayValues.isAccelerometerConrtol = false;
+        GamePlayValues.isButtonsControl = false;
+        GamePlayValues.isSteeringControl = true;
+        GamePlayValues.isAccelerometerControl = false;
 
         GameObject.Find("Buttons").GetComponent<Button>().interactable = true;
         GameObject.Find("Steering").GetComponent<Button>().interactable = false;
@@ -137,9 +137,9 @@ public class UINController : MonoBehaviour {
     }
 
     public void OnAccelerometerControlClick() {
-        GamePlayValues.isButtonsConrtol = false;
-        GamePlayValues.isSteeringConrtol = false;
-        GamePlayValues.isAccelerometerConrtol = true;
+        GamePlayValues.isButtonsControl = false;
+        GamePlayValues.isSteeringControl = false;
+        GamePlayValues.isAccelerometerControl = true;
 
         GameObject.Find("Buttons").GetComponent<Button>().interactable = true;
         GameObject.Find("Steering").GetComponent<Button>().interactable = true;

@@ -1,5 +1,5 @@
 using UnityEngine;
 
 public class GamePlayValues : MonoBehaviour {
-	public static bool isSteeringConrtol=true,isMusicOn=true,isButtonsConrtol,isAccelerometerConrtol,isGamePaused,islevelCompleted,isLevelFailed;
+	public static bool isSteeringControl=true,isMusicOn=true,isButtonsControl,isAccelerometerControl,isGamePaused,islevelCompleted,isLevelFailed;
 }
