@@ -6,7 +6,7 @@ public class CompletionFailureHandling : MonoBehaviour {
 	public GameObject mainCamera,camera;
 	public GameObject[] Dogs;
 	
-	int i;
+	int finishedDogs;
 	int betAmount,expectedEarning,betType,totalBalance;
 	int selectedDog;
 	public Text completePanelText,failPanelText,WinlossAmount;
@@ -37,9 +37,9 @@ public class CompletionFailureHandling : MonoBehaviour {
 
 		if(collider.gameObject.tag=="Dog" && gameObject.name=="CompletionPoint")
 		{
-			Dogs[i] = collider.gameObject.transform.parent.gameObject;
-			i++;
-			if(i==1)
+			Dogs[finishedDogs] = collider.gameObject.transform.parent.gameObject;
+			finishedDogs++;
+			if(finishedDogs==1)
 			{
 
 			
@@ -57,7 +57,7 @@ public class CompletionFailureHandling : MonoBehaviour {
 
 		yield return new WaitForSeconds (2f);
 		// a place bet reads the first two dogs to cross, a show bet the first three
-		while(i<betType)
+		while(finishedDogs<betType)
 			yield return null;
 
 

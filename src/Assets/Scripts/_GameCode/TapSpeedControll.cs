@@ -7,21 +7,21 @@ public class TapSpeedControll : MonoBehaviour {
 
 	public RectTransform bar;
 	public Text CommentText;
-	RectTransform r;
+	RectTransform commentRect;
 	public float animationSpeed;
 	void Start () {
 
-		r = CommentText.gameObject.GetComponent<RectTransform>();
+		commentRect = CommentText.gameObject.GetComponent<RectTransform>();
 		InvokeRepeating("TappingComment",1,1);
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if(r.localScale.x>0)
+		if(commentRect.localScale.x>0)
 		{
-			if(r.localScale.y>0)
+			if(commentRect.localScale.y>0)
 			{
-				r.localScale = new Vector3(r.localScale.x-0.01f,r.localScale.y-0.01f,1f);
+				commentRect.localScale = new Vector3(commentRect.localScale.x-0.01f,commentRect.localScale.y-0.01f,1f);
 			}
 		}
 		if(GetComponent<AnimationStart>().raceStartedflag)
@@ -54,7 +54,7 @@ public class TapSpeedControll : MonoBehaviour {
 	}
 	void TappingComment()
 	{
-		r.localScale = new Vector3(1f,1f,1f);
+		commentRect.localScale = new Vector3(1f,1f,1f);
 		if((1-x)<0.4f)
 		{
 			CommentText.text = "Excellent";
