@@ -24,12 +24,12 @@ public class SmoothFollowCSharp : MonoBehaviour
 			if(PlayerPrefs.GetInt("CamelType")==1)
 			{
 				Camel1.SetActive(true);
-				target = Camel1.transform.GetChild(3).transform;
+				target = Camel1.transform.GetChild(3);
 			}
 			if(PlayerPrefs.GetInt("CamelType")==2)
 			{
 				Camel2.SetActive(true);
-				target = Camel2.transform.GetChild(3).transform;
+				target = Camel2.transform.GetChild(3);
 
 			}
 		}
